@@ -35,8 +35,10 @@ public class DrawLine : MonoBehaviour
 	/// </summary>
 	private static DrawLine _instance;
 	
-	void Start()
+	// Awake, not Start, so another object's Start can already draw.
+	void Awake()
 	{
+		_instance = this;
 		linePoints = new List<Vector3>();
 		screenPoints = new List<Vector3>();
 		lineRenderList = new List<LineRenderer>();
@@ -45,10 +47,6 @@ public class DrawLine : MonoBehaviour
 
 	}
 	
-	void Awake()
-	{
-		_instance = this;
-	}
 	void OnDestroy()
 	{
 		_instance = null;
@@ -107,6 +105,7 @@ public class DrawLine : MonoBehaviour
 		GameObject objLine = Instantiate(lineOrigObj) as GameObject;
 		objLine.name = "LineSeg"+lineSegIdx;
 		objLine.transform.parent = this.transform;
+		objLine.transform.localPosition = Vector3.zero;
 		objLine.transform.rotation = this.transform.rotation;
 		LineRenderer line = objLine.GetComponent<LineRenderer>();
 		line.SetVertexCount(2);

@@ -464,7 +464,8 @@ public sealed class Global
 		}
 	}
 	/// <summary>
-	/// Mirrors getFreeCoin, but the revive handler is the one left subscribed.
+	/// Mirrors getFreeCoin, but with the revive reward type, and the revive handler is the one left
+	/// subscribed.
 	/// </summary>
 	public static void getFreeRevive(Action<int> successEvent)
 	{		  
@@ -472,7 +473,7 @@ public sealed class Global
 		RiseSdkListener.OnAdEvent -= watchAdFreeCoinSuccess;
 		RiseSdkListener.OnAdEvent -= watchAdReviveSuccess;
 		RiseSdkListener.OnAdEvent += watchAdReviveSuccess;
-		RiseSdk.Instance.ShowRewardAd((int)VideoTypeReward.Get500Coin);
+		RiseSdk.Instance.ShowRewardAd((int)VideoTypeReward.Revive);
 
 	}
 

@@ -41,10 +41,12 @@ public class SceneTests
 	public void DrawLineBuildsSegmentsAndDestroysThem()
 	{
 		GameObject lines = new GameObject("Lines");
+		lines.transform.position = new Vector3(5, 0, 0);
 		DrawLine drawLine = lines.AddComponent<DrawLine>();
-		Engine.Run(0);
 		drawLine.SetLineWidth(4);
+		// Before its Start, as from another object's Start.
 		drawLine.Draw(new Vector3(0, 0, 0), new Vector3(1, 2, 0));
+		Engine.Run(0);
 		drawLine.Draw(new Vector3(1, 2, 0), new Vector3(3, 1, 0));
 
 		LineRenderer[] segments = lines.transform.Cast<Transform>().Select(t => t.GetComponent<LineRenderer>()).ToArray();
@@ -52,6 +54,7 @@ public class SceneTests
 		Assert.Equal(new[] { new Vector3(0, 0, 0), new Vector3(1, 2, 0) }, segments[0].points);
 		Assert.Equal(new[] { new Vector3(1, 2, 0), new Vector3(3, 1, 0) }, segments[1].points);
 		Assert.All(segments, s => Assert.Equal(4f, s.startWidth));
+		Assert.All(segments, s => Assert.Equal(Vector3.zero, s.transform.localPosition));
 
 		drawLine.DestroyLineObjs();
 		Engine.Run(0);

@@ -167,11 +167,15 @@ namespace UnityEngine
 		public Vector3 localPosition;
 		public Quaternion rotation;
 
+		/// <summary>
+		/// Setting it keeps the world position, as the engine does.
+		/// </summary>
 		public Transform parent
 		{
 			get { return parentTransform; }
 			set
 			{
+				Vector3 world = position;
 				if (parentTransform != null)
 				{
 					parentTransform.children.Remove(this);
@@ -181,6 +185,7 @@ namespace UnityEngine
 				{
 					value.children.Add(this);
 				}
+				position = world;
 			}
 		}
 
