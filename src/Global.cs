@@ -304,7 +304,7 @@ public sealed class Global
 	/// <summary>
 	/// 同屏NPC车的最大数量
 	/// </summary>
-	public static int maxNpcCarNum = 20;
+	public static int maxNpcCarNum = MIN_NPCCAR_ON_SCENE;
 	/// <summary>
 	/// maxNpcCarNum starts at the minimum and may grow up to MAX_NPCCAR_ON_SCENE.
 	/// </summary>
@@ -422,7 +422,7 @@ public sealed class Global
 	/// <summary>
 	/// Eight hours in seconds: 8 * 3600 = 28800.
 	/// </summary>
-	public static readonly long SCHEDULE_NOTIFY_BEGIN_TIME = (long)(8 * 3600);
+	public static readonly long SCHEDULE_NOTIFY_BEGIN_TIME = 8 * 3600;
 	/// <summary>
 	/// One day in milliseconds: 86,400,000. This constant and the begin time above use different
 	/// units.
@@ -485,7 +485,7 @@ public sealed class Global
 	{
 		ScreenRatio[] Array_ScreenRatio = { ScreenRatio.Config2_1, ScreenRatio.Config16_9, ScreenRatio.Config8_5, ScreenRatio.Config3_2, ScreenRatio.Config4_3 };
 		// Ordered to line up index for index with Array_ScreenRatio and Array_ScreenRatio_XY.
-		float[] Array_ScreenRatio_X = { 2.1f , 16f / 9, 1.6f, 1.5f, 1.3333334f };
+		float[] Array_ScreenRatio_X = { 2.1f , 16f / 9, 1.6f, 1.5f, 4f / 3 };
 		Vector2[] Array_ScreenRatio_XY = {
 			new Vector2( 25f, 70f ),
 			new Vector2( 70f, 70f ),
@@ -495,13 +495,13 @@ public sealed class Global
 		float Ratio_XY = (1.0f * Screen.height) / Screen.width;
 		int idx = 0;
 		// Sentinel larger than any real difference, so the first ratio always takes the lead.
-		float num = 999;
+		float minDiff = 999;
 		for (int i = 0, j = Array_ScreenRatio_X.Length; i < j; i++)
 		{
-			if (num > Mathf.Abs(Ratio_XY - Array_ScreenRatio_X[i]))
+			if (minDiff > Mathf.Abs(Ratio_XY - Array_ScreenRatio_X[i]))
 			{
 				idx = i;
-				num = Mathf.Abs(Ratio_XY - Array_ScreenRatio_X[i]);
+				minDiff = Mathf.Abs(Ratio_XY - Array_ScreenRatio_X[i]);
 			}
 		}
 		RiseSdk.Instance.ShowNativeAd(Global.SelectNativeAD_Tag, (int)Array_ScreenRatio_XY[idx].x, (int)Array_ScreenRatio_XY[idx].y, Array_ScreenRatio[idx].ToString());
