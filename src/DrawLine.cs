@@ -65,18 +65,14 @@ public class DrawLine : MonoBehaviour
 	{
 		// Uses the negated camera z as depth, which turns the mouse position into a point on the z
 		// = 0 plane when the camera looks along +z.
-		Vector3 ret = Camera.main.ScreenToWorldPoint(
+		return Camera.main.ScreenToWorldPoint(
 			new Vector3(Input.mousePosition.x, Input.mousePosition.y,
 			Camera.main.transform.position.z * -1));
-        
-		return ret;
 	}
     
 	private Vector3 GetScreenPoint(Vector3 worldPoint)  
 	{
-		Vector3 ret = Camera.main.WorldToScreenPoint(worldPoint);
-        
-		return ret;
+		return Camera.main.WorldToScreenPoint(worldPoint);
 	}
 	//删除线段的点
 	public void DestroyLineObjs()
